@@ -688,9 +688,9 @@ namespace Calvelin
             get
             { 
                 Version_m_mm_mm_format ver = new Version_m_mm_mm_format("");
-				ver.Version.Major    = (uint)define.MajorVersion;
-				ver.Version.Middle   = (uint)define.MiddleVersion;
-				ver.Version.Minor    = (uint)define.MinorVersion;
+				ver.Version.Major    = define.MajorVersion;
+				ver.Version.Middle   = define.MiddleVersion;
+				ver.Version.Minor    = define.MinorVersion;
                 return ver; 
             }
         }

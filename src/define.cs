@@ -60,4 +60,16 @@ namespace Calvelin
         public const string FtpPassword = "FTP_PASSWORD";
         public const string PingAddress = "ftp.vendor.example";
     }
+
+    /// <summary>
+    /// Kinds of file that carry a SntlFileHeader.
+    /// </summary>
+    public enum SntlFileType
+    {
+        MasterHpdb, Hpdb_Config, HomePatrol_Info
+    };
+
+    public enum UpdateStage
+    {
+    };
 }
