@@ -71,7 +71,7 @@ namespace Calvelin.Tests
 
                 Assert.Equal(new[] { "The factory settings have been restored to the SD card." }, boxes);
                 Assert.False(File.Exists(ScannerDir + "/audio/user_rec/old.wav"));
-                foreach (var dir in new[] { "HPDB", "alert", "audio/inner_rec", "audio/user_rec", "favorites_lists", "firmware", "discovery", "activity_log" })
+                foreach (var dir in ScannerFolders)
                     Assert.True(Directory.Exists(ScannerDir + "/" + dir), dir);
                 Assert.Equal("factory database", File.ReadAllText(ScannerDir + "/HPDB/hpdb.cfg"));
                 Assert.Equal("factory info", File.ReadAllText(ScannerDir + "/scanner.inf"));

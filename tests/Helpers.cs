@@ -17,6 +17,9 @@ namespace Calvelin.Tests
         public const string Card = "/E:";
         public const string ScannerDir = Card + "/BCDx36HP";
 
+        /// <summary>The folders SntlFile.CreateHomePatrolDir makes under the scanner's folder.</summary>
+        public static readonly string[] ScannerFolders = new[] { "HPDB", "alert", "audio/inner_rec", "audio/user_rec", "favorites_lists", "firmware", "discovery", "activity_log" };
+
         /// <summary>Empties the card and points SntlFile at it.</summary>
         public static void EmptyCard()
         {

@@ -47,7 +47,7 @@ namespace Calvelin.Tests
         {
             SntlFile.TargetRoot = TempDir() + "/BCDx36HP";
             SntlFile.CreateHomePatrolDir();
-            foreach (var dir in new[] { "HPDB", "alert", "audio/inner_rec", "audio/user_rec", "favorites_lists", "firmware", "discovery", "activity_log" })
+            foreach (var dir in ScannerFolders)
                 Assert.True(Directory.Exists(SntlFile.TargetRoot + "/" + dir), dir);
         }
 
