@@ -40,8 +40,9 @@ namespace Calvelin
                 Worker.ReportProgress(0, new Report(0));
 
                 // The drive is wiped before the directory tree is rebuilt, so the copy always
-                // lands in a fresh tree.
+                // lands in a fresh tree. A cancel stops the run where it is.
                 DeletFromPatrolDir(Worker, Event);
+                if (Event.Cancel) return;
                 SntlFile.CreateHomePatrolDir();
 
                 Worker.ReportProgress(0, new Report(1));
@@ -52,6 +53,7 @@ namespace Calvelin
                 string iPatrolDir = SntlFile.GetTargetRootDirName();
 
                 WriteFactorySettingToHomePatrol(iCloneName, iPatrolDir, Worker, Event);
+                if (Event.Cancel) return;
 
                 Worker.ReportProgress(0, new Report(2));
             }

@@ -330,13 +330,13 @@ namespace Calvelin
             try
             {
                 /* ファイルを開く */
-                wFile = new System.IO.StreamWriter(FilePath, true, System.Text.Encoding.ASCII);
-                // The file was opened for appending, so the header and then the Scanner line go
-                // after any existing content rather than replacing it.
+                wFile = new System.IO.StreamWriter(FilePath, false, System.Text.Encoding.ASCII);
+                // The file is overwritten, so it holds just the header and then the Scanner line.
                 Calvelin.SntlFileHeader.Write(wFile, Calvelin.SntlFileType.HomePatrol_Info);
                
                 /* ファイルを書き込む */
                 this.WriteFile(wFile);
+                WriteFlag = true;
             }
             catch (System.Exception e)
             {

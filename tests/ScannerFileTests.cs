@@ -21,7 +21,7 @@ namespace Calvelin.Tests
         }
 
         [Fact]
-        public void ScannerInfReadsEachFieldAndSaveWritesItBack()
+        public void ScannerInfReadsEachFieldAndSaveWritesItBackOverTheOldFile()
         {
             string from = TempDir(), to = TempDir();
             Write(from + "/scanner.inf", "TargetModel\tBCDx36HP\r\nScanner\tBT885\t0123456789ABCD\tV1_02_03\t2\tRSV\tV1_05_00\tV1_06_00\tV0_07\r\n");
@@ -29,6 +29,7 @@ namespace Calvelin.Tests
             Assert.True(info.LoadFromHomePatrol(from));
             AssertFields(info);
 
+            info.SaveToHomePatrol(to);
             info.SaveToHomePatrol(to);
             Assert.Equal(new[] { "TargetModel\tBCDx36HP", "FormatVersion\t0.00", "Scanner\tBT885\t0123456789ABCD\tV1_02_03\t2\tRSV\tV1_05_00\tV1_06_00\tV0_07" },
                 File.ReadAllLines(to + "/scanner.inf"));
