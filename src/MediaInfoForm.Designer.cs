@@ -17,7 +17,7 @@ namespace Calvelin
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MediaInfoForm));
             this.Version_GroupBox = new System.Windows.Forms.GroupBox();
-            this.DatabaseVaersion_Label = new System.Windows.Forms.Label();
+            this.DatabaseVersion_Label = new System.Windows.Forms.Label();
             this.FirmVersion_Label = new System.Windows.Forms.Label();
             this.label46 = new System.Windows.Forms.Label();
             this.label47 = new System.Windows.Forms.Label();
@@ -40,7 +40,7 @@ namespace Calvelin
             // 
             // Version_GroupBox
             // 
-            this.Version_GroupBox.Controls.Add(this.DatabaseVaersion_Label);
+            this.Version_GroupBox.Controls.Add(this.DatabaseVersion_Label);
             this.Version_GroupBox.Controls.Add(this.FirmVersion_Label);
             this.Version_GroupBox.Controls.Add(this.label46);
             this.Version_GroupBox.Controls.Add(this.label47);
@@ -51,14 +51,14 @@ namespace Calvelin
             this.Version_GroupBox.TabStop = false;
             this.Version_GroupBox.Text = "Version Information";
             // 
-            // DatabaseVaersion_Label
+            // DatabaseVersion_Label
             // 
-            this.DatabaseVaersion_Label.AutoSize = true;
-            this.DatabaseVaersion_Label.Location = new System.Drawing.Point(50, 89);
-            this.DatabaseVaersion_Label.Name = "DatabaseVaersion_Label";
-            this.DatabaseVaersion_Label.Size = new System.Drawing.Size(72, 16);
-            this.DatabaseVaersion_Label.TabIndex = 3;
-            this.DatabaseVaersion_Label.Text = "xx/xx/xxxx";
+            this.DatabaseVersion_Label.AutoSize = true;
+            this.DatabaseVersion_Label.Location = new System.Drawing.Point(50, 89);
+            this.DatabaseVersion_Label.Name = "DatabaseVersion_Label";
+            this.DatabaseVersion_Label.Size = new System.Drawing.Size(72, 16);
+            this.DatabaseVersion_Label.TabIndex = 3;
+            this.DatabaseVersion_Label.Text = "xx/xx/xxxx";
             // 
             // FirmVersion_Label
             // 
@@ -224,7 +224,7 @@ namespace Calvelin
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Radio Information";
-            this.Load += new System.EventHandler(this.HomePatrolInfoForm_Load);
+            this.Load += new System.EventHandler(this.MediaInfoForm_Load);
             this.Version_GroupBox.ResumeLayout(false);
             this.Version_GroupBox.PerformLayout();
             this.MicroSd_GroupBox.ResumeLayout(false);
@@ -235,7 +235,7 @@ namespace Calvelin
         }
 
         private System.Windows.Forms.GroupBox Version_GroupBox;
-        private System.Windows.Forms.Label DatabaseVaersion_Label;
+        private System.Windows.Forms.Label DatabaseVersion_Label;
         private System.Windows.Forms.Label FirmVersion_Label;
         private System.Windows.Forms.Label label46;
         private System.Windows.Forms.Label label47;

@@ -12,7 +12,7 @@ namespace Calvelin
             InitializeComponent();
         }
 
-        private void HomePatrolInfoForm_Load(object sender, EventArgs e)
+        private void MediaInfoForm_Load(object sender, EventArgs e)
         {
             string pDriveName = SntlFile.GetTargetRootDirName();
             // Keeps the first three characters, such as "E:\" from "E:\Foo", to match
@@ -42,7 +42,7 @@ namespace Calvelin
 
                         TargetVersion nowVersion = new TargetVersion();
                         nowVersion.GetVersions();
-                        DatabaseVaersion_Label.Text = nowVersion.HpdbVersion.ToString("MM/dd/yyyy");
+                        DatabaseVersion_Label.Text = nowVersion.HpdbVersion.ToString("MM/dd/yyyy");
 
                         UnitInfo_GroupBox.Enabled = true;
                         Version_GroupBox.Enabled = true;

@@ -41,14 +41,14 @@ namespace Calvelin
 
                 // The drive is wiped before the directory tree is rebuilt, so the copy always
                 // lands in a fresh tree. A cancel stops the run where it is.
-                DeletFromPatrolDir(Worker, Event);
+                DeleteFromPatrolDir(Worker, Event);
                 if (Event.Cancel) return;
                 SntlFile.CreateHomePatrolDir();
 
                 Worker.ReportProgress(0, new Report(1));
 
                 // 書き込み元のディレクトリ名
-                string iCloneName = SntlFile.GetAppBilutInDirName();
+                string iCloneName = SntlFile.GetAppBuiltInDirName();
                 // 書き込み先のディレクトリ名
                 string iPatrolDir = SntlFile.GetTargetRootDirName();
 
@@ -69,7 +69,7 @@ namespace Calvelin
         /// HomePatrolドライブの中身を壊れてしまうと
         /// 全て初期化してしまう
         /// </summary>
-        private void DeletFromPatrolDir(BackgroundWorker Worker, DoWorkEventArgs Event)
+        private void DeleteFromPatrolDir(BackgroundWorker Worker, DoWorkEventArgs Event)
         {
             // 消去するディレクトリ名
             string DirName = SntlFile.GetTargetRootDirName();

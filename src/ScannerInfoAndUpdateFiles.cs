@@ -480,8 +480,8 @@ namespace Calvelin
             FileNames.AddRange(System.IO.Directory.GetFiles(Dir, "*", System.IO.SearchOption.AllDirectories));
             var UpdateFile = new UpdateFile(ModelName, FileNames);
 
-            List<HpFirmwareElement> fElGio = UpdateFile.ZipFiles.GetOldFiles();
-            foreach (var fElement in fElGio)
+            List<HpFirmwareElement> fElZip = UpdateFile.ZipFiles.GetOldFiles();
+            foreach (var fElement in fElZip)
             {
                 FileLib.ForceDelete(fElement.FileName);
             }

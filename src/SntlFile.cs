@@ -152,7 +152,7 @@ namespace Calvelin
         /// <summary>
         /// PcSentinel.exeが参照しているディレクトリ名の取得
         /// </summary>
-        public static string GetAppBilutInDirName()
+        public static string GetAppBuiltInDirName()
         {
             return Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)
                 + "\\Calvelin\\BT885\\BuiltIn";
@@ -206,7 +206,7 @@ namespace Calvelin
                 Directory.CreateDirectory(path);
             }
 
-            path = SntlFile.GetAppBilutInDirName();
+            path = SntlFile.GetAppBuiltInDirName();
             // フォルダが存在しない場合のみフォルダを作成する
             if (!Directory.Exists(path))
             {

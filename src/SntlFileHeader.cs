@@ -12,7 +12,7 @@ namespace Calvelin
         private SntlFileType FileType;
         public string TargetModel;
         public decimal FormatVersion;
-        public DateTime TiemStamp;
+        public DateTime TimeStamp;
 
         public SntlFileHeader(SntlFileType FileType)
         {
@@ -76,7 +76,7 @@ namespace Calvelin
                     // A failed parse sets FormatVersion to 0, which then fails the
                     // required-version check.
                     case "FormatVersion": decimal.TryParse(dat[1], out FormatVersion); break;
-                    case "DateModified": SntlLib.TryConvertStringToDateTime(dat[1], out TiemStamp); break;
+                    case "DateModified": SntlLib.TryConvertStringToDateTime(dat[1], out TimeStamp); break;
                 }
             }
         }

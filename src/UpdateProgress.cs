@@ -58,7 +58,7 @@ public class TargetVersion
         {
             snt.ReadFile(file_name);
         }
-        HpdbVersion = snt.TiemStamp;
+        HpdbVersion = snt.TimeStamp;
     }
     public void Merge(FileVersions sd)
     {

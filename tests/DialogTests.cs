@@ -32,7 +32,7 @@ namespace Calvelin.Tests
                 Assert.Equal("BT885", Text(form, "ModelName_Label"));
                 Assert.Equal("0123456789ABCD", Text(form, "ESN_Label"));
                 Assert.Equal("1.02.03", Text(form, "FirmVersion_Label"));
-                Assert.Equal("08/16/2026", Text(form, "DatabaseVaersion_Label"));
+                Assert.Equal("08/16/2026", Text(form, "DatabaseVersion_Label"));
                 Assert.Equal(Card, Text(form, "DriveName_Label"));
                 Assert.Equal((drive.TotalSize / 1024d / 1024d).ToString("F1"), Text(form, "TotalSize_Label"));
                 Assert.Equal((drive.TotalFreeSpace / 1024d / 1024d).ToString("F1"), Text(form, "FreeSpace_Label"));
@@ -62,7 +62,7 @@ namespace Calvelin.Tests
             Write(ScannerDir + "/audio/user_rec/old.wav", "old");
             File.SetAttributes(ScannerDir + "/audio/user_rec/old.wav", FileAttributes.ReadOnly);
             SntlFile.CreateAppDataDir();
-            string builtIn = SntlFile.GetAppBilutInDirName().Replace('\\', '/');
+            string builtIn = SntlFile.GetAppBuiltInDirName().Replace('\\', '/');
             Write(builtIn + "/HPDB/hpdb.cfg", "factory database");
             Write(builtIn + "/scanner.inf", "factory info");
             try

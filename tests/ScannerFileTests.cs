@@ -61,7 +61,7 @@ namespace Calvelin.Tests
             header.ReadFile(file);
             Assert.Equal("BCDx36HP", header.TargetModel);
             Assert.Equal(1.00m, header.FormatVersion);
-            Assert.Equal(new DateTime(2026, 8, 9, 10, 11, 12), header.TiemStamp);
+            Assert.Equal(new DateTime(2026, 8, 9, 10, 11, 12), header.TimeStamp);
         }
 
         [Theory]

@@ -54,7 +54,7 @@ namespace Calvelin.Tests
         [Fact]
         public void CreateAppDataDirMakesItsThreeFolders()
         {
-            var dirs = new[] { SntlFile.GetAppUpdaterDirName(), SntlFile.GetAppHpdbDirName(), SntlFile.GetAppBilutInDirName() };
+            var dirs = new[] { SntlFile.GetAppUpdaterDirName(), SntlFile.GetAppHpdbDirName(), SntlFile.GetAppBuiltInDirName() };
             foreach (var dir in dirs)
                 if (Directory.Exists(dir)) Directory.Delete(dir, true);
 
