@@ -36,9 +36,9 @@ namespace Calvelin
                     if ((local_hpinfo.LoadFromHomePatrol(localDriveName + "\\BCDx36HP") == true)
                      && (local_hpinfo.BuyerName != "Unknown"))
                     {
-                        ModelName_Label.Text   = local_hpinfo.BuyerName.ToString();
-                        FirmVersion_Label.Text = FirmVersion_Label.Text = local_hpinfo.HpiFirmwareVersion.Version.ToString();
-                        ESN_Label.Text         = local_hpinfo.Esn.ToString();
+                        ModelName_Label.Text   = local_hpinfo.BuyerName;
+                        FirmVersion_Label.Text = local_hpinfo.HpiFirmwareVersion.Version.ToString();
+                        ESN_Label.Text         = local_hpinfo.Esn;
 
                         TargetVersion nowVersion = new TargetVersion();
                         nowVersion.GetVersions();

@@ -95,7 +95,7 @@ namespace Calvelin
                     i++;
                     // Rounds to the nearest percent; for example, 1 of 3 files gives 33.8,
                     // reported as 33.
-                    Progress = ((double)i / (double)NumberOfFiles) * 100 + 0.5;
+                    Progress = ((double)i / NumberOfFiles) * 100 + 0.5;
                     Worker.ReportProgress((int)Progress);
                 }
 
@@ -107,13 +107,11 @@ namespace Calvelin
         /// <summary>
         /// 書き込み元のファイルを書き込み先へコピーする
         /// </summary>
-        /// <param name="source">書き込み元のディレクトリ名</param>
-        /// <param name="destination">書き込み先のディレクトリ名</param>
+        /// <param name="sourceDir">書き込み元のディレクトリ名</param>
+        /// <param name="destDir">書き込み先のディレクトリ名</param>
         private void WriteFactorySettingToHomePatrol
-            (string source, string destination, BackgroundWorker worker, DoWorkEventArgs e)
+            (string sourceDir, string destDir, BackgroundWorker worker, DoWorkEventArgs e)
         {
-            string sourceDir = source;
-            string destDir = destination;
             // Throws when the destination is empty, which is the case if TargetRoot was never set.
             if (destDir[destDir.Length - 1] != Path.DirectorySeparatorChar)
                 destDir += Path.DirectorySeparatorChar;

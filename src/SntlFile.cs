@@ -176,9 +176,7 @@ namespace Calvelin
         /// </summary>
         public static string GetFavoriteName(string szFile)
         {
-            string sz1 = GetFavoriteDirName();
-            string sz2 = sz1 + "\\" + szFile;
-            return sz2;
+            return GetFavoriteDirName() + "\\" + szFile;
         }
 
         /// <summary>
@@ -298,7 +296,6 @@ namespace Calvelin
             string[] buf = szTgtDrvPath.Split(new char[] { ':' });
             if (0 < buf.Length)
             {
-                DriveInfo cDrvInfo = new DriveInfo(buf[0] + ":");
                 CheckLowFreeSpace(buf[0] + ":");
             }
         }
@@ -310,7 +307,7 @@ namespace Calvelin
             {
                 DriveInfo cDrvInfo = new DriveInfo(buf[0] + ":");
                 // The warning threshold is 256 MiB (268435456 bytes).
-                if (268435456 > (long)cDrvInfo.AvailableFreeSpace)
+                if (define.LowSpaceSize > cDrvInfo.AvailableFreeSpace)
                     SentinelMessage.Show(SntlMsgId.LowDiskSpace, SntlMsgLevel.Warning);
             }
         }
