@@ -82,8 +82,8 @@ namespace Calvelin
                 ZipFile = new HpFirmwareElement("dummy_ZipFile_V0_00_00.dat");
             if (CityFile == null)
                 CityFile = new HpFirmwareElement("dummy_City_V0_00_00.dat");
-            // This placeholder's version comes from MasterHpdbFileElement, whose parsing is not
-            // shown.
+            // This placeholder's name does not fit the MM_dd_yyyy pattern that MasterHpdbFileElement
+            // parses, so its version is the earliest DateTime.
             if (HpdbFile == null)
                 HpdbFile = new MasterHpdbFileElement("MasterHpdb_0001_01_01.gz");
             if (PcAppFile == null)
